@@ -165,7 +165,7 @@ public class CarButtonFunctions : MonoBehaviour {
         }
         else
             {
-                ConstantClass.LI = true;
+                ConstantClass.RI = false;
                 ConstantClass.RightIndicatorLight = false;
                 RightIndicatorBtn.GetComponent<Image>().sprite = RightIndicatorSimple;        
         }

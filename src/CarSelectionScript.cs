@@ -243,8 +243,7 @@ public class CarSelectionScript : MonoBehaviour
 
 
     /// <summary>
-    /// Each car has its own array of three fill values for the spec bars. Cars 5 and 6 reuse the
-    /// arrays of cars 3 and 4, so SpecsImagesFillAmount6 and 7 are never read here.
+    /// Each car has its own array of three fill values for the spec bars.
     /// </summary>
     public void CarSpecs()
     {
@@ -280,15 +279,15 @@ public class CarSelectionScript : MonoBehaviour
         }
         if (carNumber == 5)
         {
-            SpecsImages[0].GetComponent<Image>().fillAmount = SpecsImagesFillAmount4[0];
-            SpecsImages[1].GetComponent<Image>().fillAmount = SpecsImagesFillAmount4[1];
-            SpecsImages[2].GetComponent<Image>().fillAmount = SpecsImagesFillAmount4[2];
+            SpecsImages[0].GetComponent<Image>().fillAmount = SpecsImagesFillAmount6[0];
+            SpecsImages[1].GetComponent<Image>().fillAmount = SpecsImagesFillAmount6[1];
+            SpecsImages[2].GetComponent<Image>().fillAmount = SpecsImagesFillAmount6[2];
         }
         if (carNumber == 6)
         {
-            SpecsImages[0].GetComponent<Image>().fillAmount = SpecsImagesFillAmount5[0];
-            SpecsImages[1].GetComponent<Image>().fillAmount = SpecsImagesFillAmount5[1];
-            SpecsImages[2].GetComponent<Image>().fillAmount = SpecsImagesFillAmount5[2];
+            SpecsImages[0].GetComponent<Image>().fillAmount = SpecsImagesFillAmount7[0];
+            SpecsImages[1].GetComponent<Image>().fillAmount = SpecsImagesFillAmount7[1];
+            SpecsImages[2].GetComponent<Image>().fillAmount = SpecsImagesFillAmount7[2];
         }
 
     }
@@ -511,6 +510,8 @@ public class CarSelectionScript : MonoBehaviour
                 Store.SetActive(true);
             }
         }
+        // The car on show becomes the selected one once it is owned.
+        CarPrice();
 
     }
 }

@@ -65,6 +65,7 @@ namespace UnityEngine
             Application.loadedLevel = 0;
             PlayerPrefs.DeleteAll();
             ConsoliAds.Instance = new ConsoliAds();
+            Random.random = new System.Random(0);
         }
 
         public static void Frame(float seconds)

@@ -53,7 +53,8 @@ namespace UnityEngine
 
     public static class Random
     {
-        static readonly System.Random random = new System.Random();
+        // A fixed seed, so that the same commands play the same way each run.
+        internal static System.Random random = new System.Random(0);
 
         /// <summary>min inclusive, max exclusive.</summary>
         public static int Range(int min, int max)

@@ -17,6 +17,8 @@ namespace UnityEngine.SceneManagement
             builders.Add(build);
         }
 
+        public static int sceneCountInBuildSettings { get { return names.Count; } }
+
         public static string GetSceneName(int index)
         {
             return names[index];

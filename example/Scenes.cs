@@ -278,7 +278,7 @@ public static class Scenes
         Box(Make("ParkingZone", null, new Vector3(-60, 0, 130), "Parking"), new Vector3(0, -0.25f, 0), new Vector3(8, 0.5f, 10), false);
 
         // Traffic: a path car heading north toward a red signal, and a car wandering between
-        // three targets, the last of them beside the truck.
+        // three targets, the second of them beside the truck.
         GameObject pathCar = Make("PathCar", null, new Vector3(30, 0, 0));
         pathCar.AddComponent<splineMove>().speed = 2;
         StopOnRedSignalTraffic traffic = pathCar.AddComponent<StopOnRedSignalTraffic>();
@@ -296,10 +296,10 @@ public static class Scenes
         movement.target = new[]
         {
             Make("Target0", null, new Vector3(60, 0, 0)).transform,
-            Make("Target1", null, new Vector3(60, 0, 60)).transform,
-            Make("Target2", null, new Vector3(100, 0, 60)).transform
+            Make("Target1", null, new Vector3(100, 0, 60)).transform,
+            Make("Target2", null, new Vector3(60, 0, 60)).transform
         };
-        Make("Truck", null, new Vector3(110, 0, 75), "Truck");
+        Make("Truck", null, new Vector3(105, 0, 70), "Truck");
 
         // The objectives panel: its Start button shows a second after it opens; closing it shows
         // the HUD and starts the seat-belt reminder.

@@ -41,7 +41,7 @@ public static class Game
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return;
         string arg = words.Length > 1 ? words[1] : "";
-        int scene = Application.loadedLevel;
+        GameObject first = Engine.Objects.FirstOrDefault();
         switch (words[0])
         {
             case "click": Click(arg); break;
@@ -63,7 +63,7 @@ public static class Game
             default: Console.WriteLine("commands: click, hover, leave NAME; key escape; wait S; drive X Z S; link NAME; show; quit"); break;
         }
         // A scene loaded at the end of the last frame gets its first frame, where its scripts start.
-        if (Application.loadedLevel != scene) Frames(1);
+        if (Engine.Objects.FirstOrDefault() != first) Frames(1);
     }
 
     static float Number(string text)

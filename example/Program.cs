@@ -73,7 +73,11 @@ public static class Game
 
     static void Frames(int count)
     {
-        for (int i = 0; i < count && !Engine.QuitRequested; i++) Engine.Frame(FrameTime);
+        for (int i = 0; i < count; i++)
+        {
+            Engine.Frame(FrameTime);
+            if (Engine.QuitRequested) return;
+        }
     }
 
     static void Click(string name)

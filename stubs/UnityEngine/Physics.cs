@@ -32,7 +32,8 @@ namespace UnityEngine
         {
             float near = 0, far = float.PositiveInfinity;
             float[] o = { origin.x, origin.y, origin.z }, d = { dir.x, dir.y, dir.z };
-            float[] lo = { Min.x, Min.y, Min.z }, hi = { Max.x, Max.y, Max.z };
+            Vector3 min = Min, max = Max;
+            float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
             for (int i = 0; i < 3; i++)
             {
                 if (Math.Abs(d[i]) < 1e-9)

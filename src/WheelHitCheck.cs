@@ -56,8 +56,9 @@ public class WheelHitCheck : MonoBehaviour
             {
                 timer -= Time.deltaTime;
             }
-            // A new check starts on each frame that all wheels are on the zone. Each looks at
-            // hitTest parkingTime seconds later.
+            // A new check starts on each frame that all wheels are on the zone. Each looks
+            // parkingTime seconds later whether the timer has run out, that is, whether the wheels
+            // stayed on the zone all that time.
             StartCoroutine(checkAfterDelay(parkingTime));
         }
         else
@@ -73,9 +74,9 @@ public class WheelHitCheck : MonoBehaviour
     IEnumerator checkAfterDelay(float delay)
     {
         yield return new WaitForSeconds(delay);
-        // Only hitTest at that moment is tested. OneShotCheck lets success and its points run
-        // once.
-        if (hitTest && OneShotCheck)
+        // OneShotCheck lets success and its points run once. A check that comes due while the
+        // car is back on the zone, but not yet for parkingTime, leaves the new countdown running.
+        if (hitTest && timer <= 0 && OneShotCheck)
         {
             Debug.Log("YAY SUCCESS");
             timeBarParent.SetActive(false);
@@ -85,7 +86,7 @@ public class WheelHitCheck : MonoBehaviour
             hitTest = false;
             OneShotCheck = false;
         }
-        else
+        else if (!hitTest)
         {
             timer = parkingTime;
             if (timeBar)

@@ -163,10 +163,14 @@ public class LevelTests : Play
     [Fact]
     public void LeavingTheZoneEarlyResetsTheParkingTimer()
     {
-        Do("click SeatBeltBtn", "drive -30 0 3", "drive -60 130 6", "wait 1.5", "drive -60 110 0.5", "wait 2");
+        Do("click SeatBeltBtn", "drive -30 0 3", "drive -60 130 6", "wait 1.5", "drive -60 110 0.5");
         Assert.Equal(2, Find("Car0").GetComponent<WheelHitCheck>().timer);
         Assert.True(Shown("timeBarParent") && !Shown("timeBar"));
+        // Back on the zone as the checks of the first stay come due: only a full new stay scores.
+        Do("drive -60 130 0.5", "wait 1");
         Assert.Equal(100, Saved(ConstantClass.PointsPlayerPrefs));
+        Do("wait 1.5");
+        Assert.Equal(600, Saved(ConstantClass.PointsPlayerPrefs));
     }
 
     [Fact]

@@ -38,7 +38,7 @@ public class TrafficMovement : MonoBehaviour
               agent.speed = 10f;
         }
         // Runs after the target check and overrides it: within 20 units of the truck the agent
-        // stops. NewDistance is overwritten too.
+        // stops, and it goes on once the truck is farther. NewDistance is overwritten too.
         distance2 = newDistance = Vector3.Distance(transform.position, truckObj.transform.position);
         if (distance2 <= 20)
         {
@@ -46,6 +46,7 @@ public class TrafficMovement : MonoBehaviour
         }
         else
         {
+            agent.Resume();
             agent.SetDestination(target[j].transform.position);
             agent.speed = 10f;
         }

@@ -259,7 +259,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J20_WanderingCarGoesFromTargetToTargetAndStopsByTheTruck()
+    public void J20_WanderingCarGoesFromTargetToTargetAndWaitsByTheTruck()
     {
         Transform car = Find("TrafficCar").transform;
         Do("wait 5");
@@ -269,6 +269,9 @@ public class LevelTests : Play
         Do("wait 5");
         Assert.Equal(stopped, car.position);
         Assert.InRange(Vector3.Distance(car.position, Find("Truck").transform.position), 19, 20);
+        Find("Truck").transform.position = new Vector3(200, 0, 200);
+        Do("wait 1");
+        Assert.NotEqual(stopped, car.position);
     }
 
     [Fact]

@@ -125,6 +125,7 @@ public static class Scenes
         Grows(canvas, Button("Restore", root, canvas.RestorePurchases));
         GameObject panel = Ui("InfoPanel", root, false);
         Grows(canvas, Button("Info", root, () => canvas.setObjectActive(panel)));
+        Button("Close", panel, () => canvas.setObjectDeActive(panel));
         GameObject info = Ui("InfoText", panel);
         info.AddComponent<TextPic>().text = "Read our <a href=privacy>privacy policy</a>, the <a href=terms>terms</a> and the <a href=faq>FAQ</a>.";
         info.AddComponent<HrefManager>().hyperLinkDetails.AddRange(new[]

@@ -8,7 +8,7 @@ public class HrefManager : MonoBehaviour
     /// </summary>
     public List<HyperLinkDetails> hyperLinkDetails = new List<HyperLinkDetails>();
 
-    private void Start()
+    private void OnEnable()
     {
         // Requires a TextPic component on this same object.
         gameObject.GetComponent<UnityEngine.UI.Extensions.TextPic>().onHrefClick.AddListener(OnHrefClick);

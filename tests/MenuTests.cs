@@ -34,7 +34,8 @@ public class MenuTests : Play
     [Fact]
     public void J3_LinksOpenTheirUrlsAndTheStoreGrantsNothing()
     {
-        Do("click MoreGames", "click Info", "link privacy", "link terms", "click RemoveAds", "click Restore");
+        Do("click MoreGames", "click Info", "link privacy", "click Close", "click Info", "link terms",
+            "click RemoveAds", "click Restore");
         string output = Output.ToString();
         Assert.Contains("Open URL: https://example.com/more-games", output);
         Assert.Contains("Open URL: https://example.com/privacy", output);

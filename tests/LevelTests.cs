@@ -11,7 +11,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J9_HeadlightsCycleAndIndicatorsExcludeEachOther()
+    public void HeadlightsCycleAndIndicatorsExcludeEachOther()
     {
         Do("click LightBtn");
         Assert.Equal("LightS", SpriteOf("LightBtn"));
@@ -37,7 +37,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J10_WeatherCyclesAndTheButtonRestsThreeSeconds()
+    public void WeatherCyclesAndTheButtonRestsThreeSeconds()
     {
         Do("click RainSnowButton");
         Assert.True(Shown("Rain"));
@@ -69,7 +69,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J11_UnfastenedBeltCostsPointsUntilFastened()
+    public void UnfastenedBeltCostsPointsUntilFastened()
     {
         Do("wait 1");
         Assert.Equal(1, PointsPopUp.LevelFailCounter);
@@ -86,7 +86,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J12_RewardsAndPenaltiesChangeBothPointTotals()
+    public void RewardsAndPenaltiesChangeBothPointTotals()
     {
         PlayerPrefs.SetInt(ConstantClass.PointsPlayerPrefs, 1000);
         Do("click SeatBeltBtn");
@@ -118,7 +118,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J13_TurnsTakenWithTheirIndicatorsEarnPoints()
+    public void TurnsTakenWithTheirIndicatorsEarnPoints()
     {
         Do("click SeatBeltBtn", "click LeftIndicatorBtn", "drive 0 60 6", "drive -60 60 6");
         Assert.True(ConstantClass.LeftTurn);
@@ -149,7 +149,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J14_ParkingOnTheZoneScoresAndCompletesTheLevel()
+    public void ParkingOnTheZoneScoresAndCompletesTheLevel()
     {
         Do("click SeatBeltBtn", "drive -30 0 3", "drive -60 130 6", "wait 1");
         Assert.InRange(Find("timeBar").transform.localScale.x, 0.3f, 0.6f);
@@ -174,7 +174,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J15_CompletingTheHighestLevelUnlocksTheNextAndStopsTime()
+    public void CompletingTheHighestLevelUnlocksTheNextAndStopsTime()
     {
         Do("click SeatBeltBtn", "drive -30 0 3", "drive -60 130 6", "wait 4.5");
         Assert.Equal(2, Saved(ConstantClass.Level_Last_Unlock));
@@ -197,7 +197,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J16_TimeRunningOutFailsTheLevelOnce()
+    public void TimeRunningOutFailsTheLevelOnce()
     {
         Do("click SeatBeltBtn", "wait 119.5");
         Assert.Equal("00:00", TextOf("Timer"));
@@ -212,7 +212,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J17_PauseResumeAndRestart()
+    public void PauseResumeAndRestart()
     {
         Do("click Pause");
         Assert.Equal(0, Time.timeScale);
@@ -231,7 +231,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J18_SpeedometerFollowsTheCar()
+    public void SpeedometerFollowsTheCar()
     {
         Do("click SeatBeltBtn", "drive 0 22 2");
         // 11 m/s is 39.6 km/h: the needle at -(-20 + 180 * 39.6 / 160 * 0.85).
@@ -240,7 +240,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J19_PathCarWaitsForThePlayerAndTheRedSignal()
+    public void PathCarWaitsForThePlayerAndTheRedSignal()
     {
         Transform pathCar = Find("PathCar").transform;
         Do("click SeatBeltBtn", "drive 22 4 1");
@@ -259,7 +259,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J20_WanderingCarGoesFromTargetToTargetAndWaitsByTheTruck()
+    public void WanderingCarGoesFromTargetToTargetAndWaitsByTheTruck()
     {
         Transform car = Find("TrafficCar").transform;
         Do("wait 5");
@@ -275,7 +275,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void J21_ObjectivesPanelSwitchesItsLists()
+    public void ObjectivesPanelSwitchesItsLists()
     {
         Do("click Pause", "click PauseRestart", "wait 0.5");
         Assert.True(Shown("PleaseWait") && !Shown("Start") && !Shown("HUD"));

@@ -5,7 +5,7 @@ using Xunit;
 public class MenuTests : Play
 {
     [Fact]
-    public void J1_GameStartsAtTheMainMenuWithItsAds()
+    public void GameStartsAtTheMainMenuWithItsAds()
     {
         Assert.Equal(1, Application.loadedLevel);
         Assert.Equal(1, Time.timeScale);
@@ -14,7 +14,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void J2_EscapeOpensTheExitPopUpOnlyInTheMenu()
+    public void EscapeOpensTheExitPopUpOnlyInTheMenu()
     {
         Do("key escape");
         Assert.True(Find("PopUpSound").GetComponent<AudioSource>().isPlaying);
@@ -32,7 +32,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void J3_LinksOpenTheirUrlsAndTheStoreGrantsNothing()
+    public void LinksOpenTheirUrlsAndTheStoreGrantsNothing()
     {
         Do("click MoreGames", "click Info", "link privacy", "click Close", "click Info", "link terms",
             "click RemoveAds", "click Restore");
@@ -53,7 +53,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void J4_ChosenSceneLoadsBehindTheLoadingScreen()
+    public void ChosenSceneLoadsBehindTheLoadingScreen()
     {
         Do("click Go");
         Assert.Equal(1, Application.loadedLevel);
@@ -69,7 +69,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void J22_ButtonsGrowWhilePointedAt()
+    public void ButtonsGrowWhilePointedAt()
     {
         Do("wait 10", "hover Play");
         Assert.Equal(1.15f, Find("Play").transform.localScale.x, 3);

@@ -16,7 +16,7 @@ public class ShowroomTests : Play
     }
 
     [Fact]
-    public void J5_BrowsingShowsOneCarWithItsPriceAndBars()
+    public void BrowsingShowsOneCarWithItsPriceAndBars()
     {
         Do("click Play", "click Go");
         Assert.False(Shown("up"));
@@ -37,7 +37,7 @@ public class ShowroomTests : Play
     }
 
     [Fact]
-    public void J6_BuyingWithEnoughPointsOwnsAndSelectsTheCar()
+    public void BuyingWithEnoughPointsOwnsAndSelectsTheCar()
     {
         PlayerPrefs.SetInt(ConstantClass.Car0PlayerPrefs, 1);
         PlayerPrefs.SetInt(ConstantClass.PointsPlayerPrefs, 6000);
@@ -62,7 +62,7 @@ public class ShowroomTests : Play
     }
 
     [Fact]
-    public void J7_OnlyUnlockedLevelsStart()
+    public void OnlyUnlockedLevelsStart()
     {
         PlayerPrefs.SetInt(ConstantClass.Car0PlayerPrefs, 1);
         Do("click Play", "click Go", "click NextButton");
@@ -81,7 +81,7 @@ public class ShowroomTests : Play
     }
 
     [Fact]
-    public void J8_OnlyTheSelectedOwnedCarIsDriven()
+    public void OnlyTheSelectedOwnedCarIsDriven()
     {
         PlayerPrefs.SetInt(ConstantClass.Car0PlayerPrefs, 1);
         PlayerPrefs.SetInt(ConstantClass.Car2PlayerPrefs, 1);

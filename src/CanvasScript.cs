@@ -225,7 +225,7 @@ public class CanvasScript : MonoBehaviour
         // new scene's Start runs gameStart again.
         Application.LoadLevel(Application.loadedLevel);
         ConstantClass.isLevelPaused = false;
-        ConstantClass.isLevelCompleted = false; ;
+        ConstantClass.isLevelCompleted = false;
         ConstantClass.isLevelFailed = false;
     }
     public void resumeLevel()

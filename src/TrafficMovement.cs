@@ -38,8 +38,8 @@ public class TrafficMovement : MonoBehaviour
               agent.speed = 10f;
         }
         // Runs after the target check and overrides it: within 20 units of the truck the agent
-        // stops, and it goes on once the truck is farther. NewDistance is overwritten too.
-        distance2 = newDistance = Vector3.Distance(transform.position, truckObj.transform.position);
+        // stops, and it goes on once the truck is farther.
+        distance2 = Vector3.Distance(transform.position, truckObj.transform.position);
         if (distance2 <= 20)
         {
             agent.Stop();

@@ -27,14 +27,12 @@ public class WheelHitCheck : MonoBehaviour
         // HitTest ends true only when every wheel touches a collider tagged tagForHit. The first
         // wheel that fails sets it false and ends the loop. With no wheels it keeps its previous
         // value.
-        int count = 0;
         foreach (WheelCollider wc in wheelsColliders)
         {
             if (getWheelHit(wc).collider)
             {
                 if (getWheelHit(wc).collider.tag == tagForHit)
                 {
-                    count++;
                     hitTest = true;
                     continue;
                 }
